@@ -85,6 +85,7 @@ public static class Program {
 				ref_obj_Coins_price = (int) items [a, 2]
 			};
 			shop.ref_total_objects [a].ref_Object_to_shown.SetActive (a == 0);
+			shop.ref_total_objects [a].ref_lockImg.SetActive (false);
 		}
 	}
 
