@@ -6,7 +6,7 @@ using UnityEngine.UI;
 
 public static class Program {
 
-	const string ref_clicks = "Clicks: screen N (0-7), forward, back, coins, ok, next, level";
+	const string clicks_List = "Clicks: screen N (0-7), forward, back, coins, ok, next, level";
 
 	public static void Main () {
 		Build_Splash ();
@@ -15,7 +15,7 @@ public static class Program {
 			return;
 		}
 		Build_Main_MenuS ();
-		Console.WriteLine (ref_clicks);
+		Console.WriteLine (clicks_List);
 		string line;
 		while ((line = Console.ReadLine ()) != null) {
 			Console.WriteLine ("> " + line);
@@ -110,7 +110,7 @@ public static class Program {
 		}
 		Inventory_Managment shop = Open_Shop ();
 		if (shop == null || Array.IndexOf (new[] { "forward", "back", "coins", "ok", "next", "level" }, click) < 0) {
-			Console.WriteLine (ref_clicks + (shop == null ? "; the last six on a shop screen (1-3)" : ""));
+			Console.WriteLine (clicks_List + (shop == null ? "; the last six on a shop screen (1-3)" : ""));
 			return;
 		}
 		Inventory_Managment.Objects_Meta shown = shop.ref_total_objects [shop.current_Obj_Index];
