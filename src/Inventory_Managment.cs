@@ -140,6 +140,9 @@ public class Inventory_Managment : MonoBehaviour {
 				if(ref_total_objects[current_Obj_Index].is_object_Available)
 				{
 					ref_NextScreen_Btn.SetActive(true);
+				}else
+				{
+					ref_NextScreen_Btn.SetActive(false);
 				}
 			}
 

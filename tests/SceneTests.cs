@@ -91,6 +91,9 @@ public class SceneTests {
 		Assert.True (Interactable (rifle.ref_Coins_btn) && Interactable (rifle.ref_INapp_btn));
 		Assert.False (shop.ref_NextScreen_Btn.activeSelf);
 
+		shop.Purchase_Via_InApp (2);
+		Assert.False (shop.ref_NextScreen_Btn.activeSelf);
+
 		shop.Purchase_Via_Local_Currency (1);
 		ActionHandler.setUIScreen (2);
 		ActionHandler.setUIScreen (3);
