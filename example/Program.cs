@@ -42,7 +42,7 @@ public static class Program {
 		game.ref_soundController.ref_btn_audio = new AudioClip { name = "button" };
 		game.ref_gold_text = New<Text> ("Gold");
 		game.ref_UI_screens = new GameObject[8];
-		for (int a = 0; a < 8; a++) {
+		for (int a = 0; a < game.ref_UI_screens.Length; a++) {
 			game.ref_UI_screens [a] = new GameObject ("Screen " + a);
 			game.ref_UI_screens [a].SetActive (false);
 		}
@@ -104,7 +104,7 @@ public static class Program {
 
 	static void Click (string click) {
 		int screen;
-		if (click.StartsWith ("screen ") && int.TryParse (click.Substring (7), out screen) && screen >= 0 && screen < 8) {
+		if (click.StartsWith ("screen ") && int.TryParse (click.Substring (7), out screen) && screen >= 0 && screen < Singleton<Game_Controller>.Instance.ref_UI_screens.Length) {
 			ActionHandler.setUIScreen (screen);
 			return;
 		}
